@@ -66,7 +66,7 @@ public class LineManager : MonoBehaviour
         else if (CheckForBigWin()) GameEffects.instance.ShowBigWinEffect();
         else if (CheckForSpacialWin()) GameEffects.instance.ShowSpacialWinEffect();
         else if (SlotManager.instance.currentSpinWinningAmount > 0) _CheckForWin_NX();
-        else if (SlotManager.instance.currentSpinWinningAmount > 0) Invoke("SetControlEnable", 2.0f);
+        else Invoke("SetControlEnable", 2.0f);
     }
 
     void SetControlEnable()

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SoundFxManager : MonoBehaviour
+{
+    public static SoundFxManager instance;
+
+    public AudioSource WinSound;
+    public AudioSource buttonTapSound;
+
+    void Awake()
+    {
+        instance = this;
+    }
+}
