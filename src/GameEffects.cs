@@ -7,15 +7,8 @@ public class GameEffects : MonoBehaviour
 {
     public static GameEffects instance;
 
-    public GameObject bonusPopupEffect;
-    public GameObject jackPotEffect;
-    public GameObject superBigWinEffect;
-    public GameObject bigWinEffect;
-    public GameObject spacialWinEffect;
-    public GameObject win5XEffect;
-    public GameObject win4XEffect;
-    public GameObject win3XEffect;
-    public GameObject win2XEffect;
+    public GameObject bonusPopupEffect, jackPotEffect, superBigWinEffect, bigWinEffect, spacialWinEffect;
+    public GameObject win5XEffect, win4XEffect, win3XEffect, win2XEffect;
 
     GameObject shownEffect;
 

@@ -1,6 +1,7 @@
-// Stand-in for the Unity engine, so that the scripts build and run under the .NET SDK. No rendering and no
-// physics: the scene is kept in a list, and the host steps the clock one frame at a time with Engine.Step.
-// Only the members that the project calls are here.
+// Stand-in for the Unity engine, so that the scripts build and run under the .NET SDK: no rendering, no
+// physics, a scene kept in a list, and a clock that the host steps a frame at a time with Engine.Step (not
+// Unity's: each frame sends Start once to each new script of an active object, then FixedUpdate, then runs
+// the Invokes and Destroys that have come due). Only the members that the project calls are here.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +9,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    /// <summary>Not Unity's: the host's handle on the stand-in's scene and clock.</summary>
     public static class Engine
     {
         internal static List<GameObject> scene = new List<GameObject>();
@@ -21,8 +21,6 @@ namespace UnityEngine
             Time.time = 0;
         }
 
-        /// <summary>Each frame sends Start once to each script of an active object that has not started,
-        /// then FixedUpdate, then runs the Invokes and Destroys that have come due.</summary>
         public static void Step(int frames = 1)
         {
             for (; frames > 0; frames--)
@@ -78,7 +76,6 @@ namespace UnityEngine
 
         public void SetActive(bool value) => activeSelf = value;
 
-        /// <summary>Runs the script's Awake at once, as Unity does.</summary>
         public T AddComponent<T>() where T : Component, new()
         {
             T component = new T { gameObject = this };
@@ -89,7 +86,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        /// <summary>Calls the method, private or not, on each script of the object.</summary>
         public void SendMessage(string methodName)
         {
             foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToList()) script.Call(methodName);
@@ -172,14 +168,13 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r, g, b, a;
+        public float r, g, b;
 
-        public Color(float r, float g, float b, float a = 1)
+        public Color(float r, float g, float b)
         {
             this.r = r;
             this.g = g;
             this.b = b;
-            this.a = a;
         }
     }
 
