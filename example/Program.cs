@@ -31,7 +31,7 @@ public static class Program
         Console.WriteLine($"Rays at {((RayRotationScript)UnityEngine.Object.FindObjectOfType(typeof(RayRotationScript))).transform.eulerAngles.z} degrees");
     }
 
-    /// <summary>A fresh scene with five reels, one a strip, and three straight lines across the top rows.</summary>
+    /// <summary>A fresh scene with a reel for each strip and three straight lines across its top three rows.</summary>
     public static void BuildScene(params string[] strips)
     {
         Engine.NewScene();
