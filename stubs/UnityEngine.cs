@@ -44,7 +44,9 @@ namespace UnityEngine
 
         internal static void Cancel(MonoBehaviour owner, string name) => due.RemoveAll(d => d.owner == owner && d.name == name);
 
-        static List<MonoBehaviour> Scripts() => scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+        internal static IEnumerable<Component> ActiveComponents() => scene.Where(g => g.activeSelf).SelectMany(g => g.components);
+
+        static List<MonoBehaviour> Scripts() => ActiveComponents().OfType<MonoBehaviour>().ToList();
     }
 
     public class Object
@@ -58,7 +60,7 @@ namespace UnityEngine
 
         internal virtual void OnDestroyed() => destroyed = true;
 
-        public static Object FindObjectOfType(Type type) => Engine.scene.Where(g => g.activeSelf).SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
+        public static Object FindObjectOfType(Type type) => Engine.ActiveComponents().FirstOrDefault(type.IsInstanceOfType);
     }
 
     public class GameObject : Object
