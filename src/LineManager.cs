@@ -56,7 +56,7 @@ public class LineManager : MonoBehaviour
     #region checking for specials
     /// <summary>
     /// Tiers are tested from highest to lowest, and only the first one that returns true shows its
-    /// effect. The checks before it have already run by then, including any rank points they added.
+    /// effect.
     /// </summary>
     internal void CheckForSpecialEffect()
     {
@@ -89,11 +89,10 @@ public class LineManager : MonoBehaviour
                 break;
             }
         }
-        result = false;
         int betamount = SlotManager.instance.totalBetAmount;
         // Both conditions must hold. With a total bet of 1000, ten times the bet is 10000, so the
         // 20000 floor decides. With a bet of 3000 the win must reach 30000.
-        if (SlotManager.instance.currentSpinWinningAmount >= betamount * 10 && SlotManager.instance.currentSpinWinningAmount > 20000)
+        if (!result && SlotManager.instance.currentSpinWinningAmount >= betamount * 10 && SlotManager.instance.currentSpinWinningAmount > 20000)
         {
             result = true;
 
@@ -119,10 +118,9 @@ public class LineManager : MonoBehaviour
                 break;
             }
         }
-        result = false;
         int betamount = SlotManager.instance.totalBetAmount;
         // With a bet of 1000, eight times is 8000, so the 15000 floor decides.
-        if (SlotManager.instance.currentSpinWinningAmount >= betamount * 8 && SlotManager.instance.currentSpinWinningAmount > 15000)
+        if (!result && SlotManager.instance.currentSpinWinningAmount >= betamount * 8 && SlotManager.instance.currentSpinWinningAmount > 15000)
         {
             result = true;
             //rank update added 
@@ -147,10 +145,9 @@ public class LineManager : MonoBehaviour
                 break;
             }
         }
-        result = false;
         int betamount = SlotManager.instance.totalBetAmount;
         // With a bet of 1000, six times is 6000, so the 10000 floor decides.
-        if (SlotManager.instance.currentSpinWinningAmount >= betamount * 6 && SlotManager.instance.currentSpinWinningAmount > 10000)
+        if (!result && SlotManager.instance.currentSpinWinningAmount >= betamount * 6 && SlotManager.instance.currentSpinWinningAmount > 10000)
         {
             result = true;
             //rank update added 
